@@ -1,0 +1,4 @@
+namespace Demo1 {
+    public partial class App : System.Windows.Application {
+    }
+}
