@@ -57,9 +57,9 @@ namespace Demo1
 
                 VisualBrush flagBrush = new VisualBrush(mouseCtrl); //绘制投影
 
-                shadow.Width = mouseCtrl.Width; //设置投影宽
+                shadow.Width = mouseCtrl.ActualWidth; //设置投影宽
 
-                shadow.Height = mouseCtrl.Height; //设置投影的高
+                shadow.Height = mouseCtrl.ActualHeight; //设置投影的高
 
                 shadow.Fill = flagBrush;    //设置投影笔刷
 
