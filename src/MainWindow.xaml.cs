@@ -55,13 +55,13 @@ namespace Demo1
 
                 mouseCtrl = clicked;//记录当前单击的控件
 
-                VisualBrush flagBrush = new VisualBrush(mouseCtrl); //绘制投影
+                VisualBrush shadowBrush = new VisualBrush(mouseCtrl); //绘制投影
 
                 shadow.Width = mouseCtrl.ActualWidth; //设置投影宽
 
                 shadow.Height = mouseCtrl.ActualHeight; //设置投影的高
 
-                shadow.Fill = flagBrush;    //设置投影笔刷
+                shadow.Fill = shadowBrush;    //设置投影笔刷
 
                 // The shadow copies the control's Canvas.Left/Top, so a control without them gives
                 // NaN and the move math then yields NaN.
